@@ -3,20 +3,20 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  [DllImport("acad")]
   [return: MarshalAs(UnmanagedType.U1)]
   internal static extern bool ComponentReg();
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  [DllImport("acad")]
   internal static extern unsafe CAdUiPalette* getPalette(CAdUiPaletteSet* A_0, int A_1);
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  [DllImport("acad")]
   internal static extern unsafe double getDPIScaleX(HMONITOR__* A_0);
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  [DllImport("acad")]
   internal static extern unsafe double getDPIScaleY(HMONITOR__* A_0);
 
-  [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+  [DllImport("libm.so.6")]
   internal static extern double round(double A_0);
 
   internal static unsafe CAcDwgHistoryPaletteSet* GetSinglete()
