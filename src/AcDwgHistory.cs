@@ -16,8 +16,10 @@ internal partial class Module1
   [DllImport("acad")]
   internal static extern unsafe double getDPIScaleY(HMONITOR__* A_0);
 
-  [DllImport("libm.so.6")]
-  internal static extern double round(double A_0);
+  internal static double round(double A_0)
+  {
+    return System.Math.Round(A_0, System.MidpointRounding.AwayFromZero);
+  }
 
   internal static unsafe CAcDwgHistoryPaletteSet* GetSinglete()
   {
