@@ -20,12 +20,12 @@ internal partial class Module1
     return System.Math.Round(A_0, System.MidpointRounding.AwayFromZero);
   }
 
-  internal static unsafe CAcDwgHistoryPaletteSet* GetSinglete()
+  internal static unsafe CAcDwgHistoryPaletteSet* GetSingleton()
   {
     return Module1.paletteSetObject;
   }
 
-  internal static unsafe void SetSinglete(CAcDwgHistoryPaletteSet* pPaletteSet)
+  internal static unsafe void SetSingleton(CAcDwgHistoryPaletteSet* pPaletteSet)
   {
     Module1.paletteSetObject = pPaletteSet;
   }

@@ -42,7 +42,7 @@ internal unsafe partial class Module1
     Module1.g_acDwgHistoryInteropImp = Module1.New<AcDwgHistoryInteropImp>();
     CAcDwgHistoryPaletteSet* set = Module1.New<CAcDwgHistoryPaletteSet>();
     set->paletteSet.palette = (CAdUiPalette*) Module1.New<CAcDwgHistoryPalette>();
-    Module1.SetSinglete(set);
+    Module1.SetSingleton(set);
     return Module1.InitializeHistoryServer() ? 0 : 3; // kRetOK : kRetError
   }
 }

@@ -10,7 +10,7 @@ public unsafe class ModuleTests
   public void Load()
   {
     Assert.Equal(0, Module1.acrxEntryPoint(1, null));
-    Assert.True(Module1.GetSinglete()->paletteSet.palette != null);
+    Assert.True(Module1.GetSingleton()->paletteSet.palette != null);
     Assert.True(Module1.AcDwgHistoryInteropImp_GetInstance() != null);
     Assert.Equal(0, Module1.acrxEntryPoint(2, null));
   }
@@ -20,7 +20,7 @@ public unsafe class ModuleTests
   {
     int appId = 7;
     Module1.acrxEntryPoint(1, &appId);
-    CAcDwgHistoryPaletteSet* set = Module1.GetSinglete();
+    CAcDwgHistoryPaletteSet* set = Module1.GetSingleton();
     setDPI(168);
     Assert.Equal(403, Module1.CAcDwgHistoryPaletteSet_GetDefaultWidth(set));
     Assert.Equal(140, Module1.CAcDwgHistoryPaletteSet_GetDefaultHeight(set));
@@ -33,11 +33,11 @@ public unsafe class ModuleTests
   public void BrowserWindowRefreshesPalette()
   {
     Module1.acrxEntryPoint(1, null);
-    CAcDwgHistoryPaletteSet* set = Module1.GetSinglete();
-    Module1.SetSinglete(null);
+    CAcDwgHistoryPaletteSet* set = Module1.GetSingleton();
+    Module1.SetSingleton(null);
     Module1.AcDwgHistoryInteropImp_SetBrowserWindowProxy(null, null);
     Assert.False(set->paletteSet.palette->invalidated);
-    Module1.SetSinglete(set);
+    Module1.SetSingleton(set);
     Module1.AcDwgHistoryInteropImp_SetBrowserWindowProxy(null, null);
     Assert.True(set->paletteSet.palette->invalidated);
   }
