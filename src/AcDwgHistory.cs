@@ -7,17 +7,17 @@ internal partial class Module1
   internal static extern bool ComponentReg();
 
   [DllImport("acad")]
-  internal static extern unsafe CAdUiPalette* getPalette(CAdUiPaletteSet* A_0, int A_1);
+  internal static extern unsafe CAdUiPalette* getPalette(CAdUiPaletteSet* paletteSet, int index);
 
   [DllImport("acad")]
-  internal static extern unsafe double getDPIScaleX(HMONITOR__* A_0);
+  internal static extern unsafe double getDPIScaleX(HMONITOR__* monitor);
 
   [DllImport("acad")]
-  internal static extern unsafe double getDPIScaleY(HMONITOR__* A_0);
+  internal static extern unsafe double getDPIScaleY(HMONITOR__* monitor);
 
-  internal static double round(double A_0)
+  internal static double round(double value)
   {
-    return System.Math.Round(A_0, System.MidpointRounding.AwayFromZero);
+    return System.Math.Round(value, System.MidpointRounding.AwayFromZero);
   }
 
   internal static unsafe CAcDwgHistoryPaletteSet* GetSingleton()
@@ -37,7 +37,7 @@ internal partial class Module1
 
   internal static unsafe void AcDwgHistoryInteropImp_SetBrowserWindowProxy(
     AcDwgHistoryInteropImp* p,
-    Autodesk.WebView.AcBrowserWindowProxy* proxy__)
+    Autodesk.WebView.AcBrowserWindowProxy* proxy)
   {
     Module1.RefreshHistoryPalette();
   }
@@ -45,7 +45,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool AcDwgHistoryInteropImp_CallBrowserWindowProxyLoadSucceeded(
     AcDwgHistoryInteropImp* p,
-    Autodesk.WebView.AcBrowserWindowProxy* proxy__)
+    Autodesk.WebView.AcBrowserWindowProxy* proxy)
   {
     Module1.acdbCallBrowserWindowProxyLoadSucceeded();
     return true;
